@@ -1,0 +1,7 @@
+using System.Collections;
+
+namespace CanopyDesignSimulationVer2 {
+    class SubObject3D {
+        public ArrayList VertexArray;
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+
+namespace CanopyDesignSimulationVer2
+{
+    class Import3DS
+    {
+        public bool flg = true;
+        Vertex VertexObj;
+        SubObject3D SubObject3DObj;
+
+        public ArrayList SubObjectArray;
+        public ArrayList LightIntensity;
+
+        public Import3DS()
+        {
+
+        }
+        public void Init(string Node)
+        {
+            //処理空間を作る。
+            //処理で用いられる空間を作る。
+            SubObjectArray = new ArrayList();
+            LightIntensity = new ArrayList();
+            ReadFile(Node);
+        }
+
+        public void ReadFile(string selectNode)
+        {
+
+            List<string> filePath = new List<string>(Directory.GetFiles(Application.StartupPath + @"/plan/" + selectNode + @"/ppfd_sys/csv", "*", SearchOption.AllDirectories));
+
+            int obake_min=100000;//100000mに標高設定
+            for (int i = 0; i < filePath.Count; i++)
+            {
+                
+                List<List<string>> data=new List<List<string>>();
+                StreamReader sr = new StreamReader(filePath[i], Encoding.GetEncoding(65001));
+                while (!sr.EndOfStream)
+                {
+                    var l1 = new List<string>();
+                    string line = sr.ReadLine();
+                    string[] v = line.Split(',');
+                    for (int j = 0; j < v.Length; j++)
+                    {
+                        l1.Add(v[j]);}
+
+                    data.Add(l1);}
+
+                if (i == 0)
+                {
+                    for (int j = 1; j < data.Count; j++)
+                    { 
+                        if (obake_min > int.Parse(data[j][2]))
+                        { 
+                            //一番低い土中の土地の標高
+                            obake_min = int.Parse(data[j][2]);}
+                    }                        
+                }
+                sr.Close();//ストリームリーダーの開放
+
+                SubObject3DObj = new SubObject3D();
+                SubObject3DObj.VertexArray = new ArrayList();
+
+                for (int j = 1; j < data.Count; j++)
+                {
+                    VertexObj = new Vertex();
+                    VertexObj.X = double.Parse(data[j][1]);
+                    VertexObj.Y = double.Parse(data[j][0]);
+                    VertexObj.Z = double.Parse(data[j][2])- obake_min+1;
+                    VertexObj.Z = Math.Round(VertexObj.Z, MidpointRounding.AwayFromZero);//小数点第1位を四捨五入
+                    LightIntensity.Add(double.Parse(data[j][3]));
+
+                    SubObject3DObj.VertexArray.Add(VertexObj);
+                    SubObjectArray.Add(VertexObj);
+                }
+                /////////////////終了/////////////////////
+            }
+        }
+    }
+    }

@@ -26,7 +26,7 @@ namespace CanopyDesignSimulationVer2
         {
             List<List<string>> srt2 = new List<List<string>>();
 
-            filePath = Application.StartupPath + "\\plan\\" + identificationnumber + "\\" + filename;
+            filePath = Application.StartupPath + "/plan/" + identificationnumber + "/" + filename;
             try
             {
                 using (StreamReader sr = new StreamReader(@filePath, Encoding.GetEncoding("utf-8")))
@@ -70,7 +70,7 @@ namespace CanopyDesignSimulationVer2
         public List<List<string>> LoadFilecsv(string identificationnumber, string filename, int startrow, int endrow)
         {
             List<List<string>> srt2 = new List<List<string>>();
-            filePath = Application.StartupPath + "\\plan\\" + identificationnumber + "\\" + filename;
+            filePath = Application.StartupPath + "/plan/" + identificationnumber + "/" + filename;
 
             try
             {
@@ -107,7 +107,7 @@ namespace CanopyDesignSimulationVer2
         public List<List<string>> Loadplan_namecsv()
         {
             List<List<string>> srt = new List<List<string>>();
-            filePath = Application.StartupPath + "\\plan\\plan_names.csv";
+            filePath = Application.StartupPath + "/plan/plan_names.csv";
 
             try
             {
@@ -140,7 +140,7 @@ namespace CanopyDesignSimulationVer2
         public List<List<string>> LoadWithHeaderplan_namecsv()
         {
             List<List<string>> srt = new List<List<string>>();
-            filePath = Application.StartupPath + "\\plan\\plan_names.csv";
+            filePath = Application.StartupPath + "/plan/plan_names.csv";
 
             try
             {

@@ -14,7 +14,7 @@ namespace CanopyDesignSimulationVer2
             //CTE状態での作成
             //各数値、列はCTEモード あるいは各数値、行はCDS2モードを参照する
 
-            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"\plan\" + tree.identificationNumber + @"\plan.csv", false))
+            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"/plan/" + tree.identificationNumber + @"/plan.csv", false))
             {
                 swriter.WriteLine("林分識別番号,地盤高ファイル作成方法,林分の方位角[度],林分中心の東経,林分中心の北緯,植栽密度[本/ha],立木密度[本/ha],地域,樹種,林齢[年],地位指数,データベースのLAI[m^2/m^2],樹冠形状パラメータa,樹冠形状パラメータb,幹生産効率uv[m^2/kg・年・10^4],平均樹高[m],平均胸高直径[cm],初年林分ギャップ率,ギャップ率,補正係数CLAI,初年システムによるLAI[m^2/m^2],システムによるLAI[m^2/m^2],経過年数[年],間伐タイプ,間伐率(計画)[%],断面積間伐率[%],本数間伐率[%]");
                 //1  行                
@@ -76,7 +76,7 @@ namespace CanopyDesignSimulationVer2
             //CTE状態での作成
             //各数値、列はCTEモード あるいは各数値、行はCDS2モードを参照する
 
-            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"\plan\" + tree.identificationNumber + @"\plan.csv", false))
+            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"/plan/" + tree.identificationNumber + @"/plan.csv", false))
             {
                 swriter.WriteLine("林分識別番号,地盤高ファイル作成方法,林分の方位角[度],林分中心の東経,林分中心の北緯,植栽密度[本/ha],立木密度[本/ha],地域,樹種,林齢[年],地位指数,データベースのLAI[m^2/m^2],樹冠形状パラメータa,樹冠形状パラメータb,幹生産効率uv[m^2/kg・年・10^4],平均樹高[m],平均胸高直径[cm],初年林分ギャップ率,ギャップ率,補正係数CLAI,初年システムによるLAI[m^2/m^2],システムによるLAI[m^2/m^2],経過年数[年],間伐タイプ,間伐率(計画)[%],断面積間伐率[%],本数間伐率[%]");
                 //1  行                
@@ -141,7 +141,7 @@ namespace CanopyDesignSimulationVer2
             //CTE状態での作成
             //各数値、列はCTEモード あるいは各数値、行はCDS2モードを参照する
 
-            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"\plan\" + tree.identificationNumber + @"\plan.csv", false))
+            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"/plan/" + tree.identificationNumber + @"/plan.csv", false))
             {
                 swriter.WriteLine("林分識別番号,地盤高ファイル作成方法,林分の方位角[度],林分中心の東経,林分中心の北緯,植栽密度[本/ha],立木密度[本/ha],地域,樹種,林齢[年],地位指数,データベースのLAI[m^2/m^2],樹冠形状パラメータa,樹冠形状パラメータb,幹生産効率uv[m^2/kg・年・10^4],平均樹高[m],平均胸高直径[cm],初年林分ギャップ率,ギャップ率,補正係数CLAI,初年システムによるLAI[m^2/m^2],システムによるLAI[m^2/m^2],経過年数[年],間伐タイプ,間伐率(計画)[%],断面積間伐率[%],本数間伐率[%]");
                 //1  行                
@@ -203,7 +203,7 @@ namespace CanopyDesignSimulationVer2
             FileLoad fileload = new FileLoad();
             tempmaxincline = fileload.LoadFilecsv(tree.identificationNumber, "tempmaxincline.csv", 1);
 
-            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"\plan\" + tree.identificationNumber + @"\maxincline.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
+            using (StreamWriter swriter = new StreamWriter(Application.StartupPath + @"/plan/" + tree.identificationNumber + @"/maxincline.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
             {
                 if (tempmaxincline[0][0] == "-1")
                 {
@@ -223,7 +223,7 @@ namespace CanopyDesignSimulationVer2
                     }                    
                 }
             }
-            File.Delete(Application.StartupPath + @"\plan\" + tree.identificationNumber + @"\tempmaxincline.csv");
+            File.Delete(Application.StartupPath + @"/plan/" + tree.identificationNumber + @"/tempmaxincline.csv");
 
         }
 

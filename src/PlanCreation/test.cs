@@ -38,7 +38,7 @@ namespace CanopyDesignSimulationVer2
 
             if (viewType == "システマティック")
             {
-                viewType = @"\hem_sys\";
+                viewType = @"/hem_sys/";
                 //mesh作り
                 for (int xf = 20; xf <= 80; xf = xf + 5)
                 {
@@ -48,8 +48,8 @@ namespace CanopyDesignSimulationVer2
                         //最後まで処理が終わらなかったら、中途生成されたディレクトリ・ファイルは削除する
                         if (tokenSource_.IsCancellationRequested)
                         {
-                            List<string> filePath_csv = new List<string>(Directory.GetDirectories(Application.StartupPath + @"\plan\" + Name + @"\hem_sys\csv\", "*", SearchOption.AllDirectories));//システマティック　csvファイルが入っているディレクトリのpath
-                            List<string> filePath_png = new List<string>(Directory.GetDirectories(Application.StartupPath + @"\plan\" + Name + @"\hem_sys\png\", "*", SearchOption.AllDirectories));//システマティック　pngファイルが入っているディレクトリのpath
+                            List<string> filePath_csv = new List<string>(Directory.GetDirectories(Application.StartupPath + @"/plan/" + Name + @"/hem_sys/csv/", "*", SearchOption.AllDirectories));//システマティック　csvファイルが入っているディレクトリのpath
+                            List<string> filePath_png = new List<string>(Directory.GetDirectories(Application.StartupPath + @"/plan/" + Name + @"/hem_sys/png/", "*", SearchOption.AllDirectories));//システマティック　pngファイルが入っているディレクトリのpath
                             for (int i = 0; i < filePath_csv.Count; i++)//システマティック　各csvディレクトリのpath
                             {
                                 //ディレクトリに含まれるファイルを全て取得
@@ -96,7 +96,7 @@ namespace CanopyDesignSimulationVer2
             }
             else
             {
-                viewType = @"\hem_manu\";
+                viewType = @"/hem_manu/";
                 string viewpoint = manuX.Substring(0, 2)
                     + manuX.Substring(3, 4) + manuY.Substring(0, 2) + manuY.Substring(3, 4);
                 for (int view = 1; view <= 20; view++)
@@ -105,8 +105,8 @@ namespace CanopyDesignSimulationVer2
                     //最後まで処理が終わらなかったら、中途生成されたディレクトリ・ファイルは削除する
                     if (tokenSource_.IsCancellationRequested)
                     {
-                        string filePath_png = Application.StartupPath + @"\plan\" + Name + viewType + @"\png\" + viewpoint;
-                        string filePath_csv = Application.StartupPath + @"\plan\" + Name + viewType + @"\csv\" + viewpoint;
+                        string filePath_png = Application.StartupPath + @"/plan/" + Name + viewType + @"/png/" + viewpoint;
+                        string filePath_csv = Application.StartupPath + @"/plan/" + Name + viewType + @"/csv/" + viewpoint;
                         if (Directory.Exists(filePath_png))
                         {
                             Directory.Delete(filePath_png, true);
@@ -164,26 +164,26 @@ namespace CanopyDesignSimulationVer2
             }
             g.Dispose();//Graphicsオブジェクトを破棄する
 
-            if (viewType == @"\hem_sys\")
+            if (viewType == @"/hem_sys/")
             {
-                string filePath = Application.StartupPath + @"\plan\" + identificationNumber + viewType + @"\png\" + viewPoint;
+                string filePath = Application.StartupPath + @"/plan/" + identificationNumber + viewType + @"/png/" + viewPoint;
                 if (!Directory.Exists(filePath))
                 {
                     DirectoryInfo di = new DirectoryInfo(filePath);
                     di.Create();
                 }
-                bmp.Save(filePath + @"\" + point + ".png", ImageFormat.Png);//半球図ファイル作成
+                bmp.Save(filePath + @"/" + point + ".png", ImageFormat.Png);//半球図ファイル作成
                 bmp.Dispose();
             }
             else
             {
-                string filePath = Application.StartupPath + @"\plan\" + identificationNumber + viewType + @"\png\" + point;
+                string filePath = Application.StartupPath + @"/plan/" + identificationNumber + viewType + @"/png/" + point;
                 if (!Directory.Exists(filePath))
                 {
                     DirectoryInfo di = new DirectoryInfo(filePath);
                     di.Create();
                 }
-                bmp.Save(filePath + @"\" + viewPoint + ".png", ImageFormat.Png);//半球図ファイル作成
+                bmp.Save(filePath + @"/" + viewPoint + ".png", ImageFormat.Png);//半球図ファイル作成
                 bmp.Dispose();
             }
 
@@ -192,15 +192,15 @@ namespace CanopyDesignSimulationVer2
         //shadow配列をcsvにして出力
         void MakeFileShadowcsv(int[,] shadow, int xf, int yf, string viewPoint, string viewType, string point, string Name, int hyoukou)
         {
-            if (viewType == @"\hem_sys\")
+            if (viewType == @"/hem_sys/")
             {
-                string folderPath = Application.StartupPath + @"\plan\" + Name + viewType + @"csv\" + viewPoint;
+                string folderPath = Application.StartupPath + @"/plan/" + Name + viewType + @"csv/" + viewPoint;
                 if (!Directory.Exists(folderPath))
                 {
                     DirectoryInfo di = new DirectoryInfo(folderPath);
                     di.Create();
                 }
-                using (StreamWriter sw = new StreamWriter(folderPath + "\\sys_" + xf + "0000" + yf + "0000.csv", false, Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(folderPath + "/sys_" + xf + "0000" + yf + "0000.csv", false, Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("撮影点のx座標[m]");
                     sw.Write(",");
@@ -237,14 +237,14 @@ namespace CanopyDesignSimulationVer2
             }
             else//manu
             {
-                string folderPath = Application.StartupPath + @"\plan\" + Name + viewType + @"csv\" + point;
+                string folderPath = Application.StartupPath + @"/plan/" + Name + viewType + @"csv/" + point;
                 if (!Directory.Exists(folderPath))
                 {
                     DirectoryInfo di = new DirectoryInfo(folderPath);
                     di.Create();
                 }
 
-                using (StreamWriter sw = new StreamWriter(folderPath + @"\manu_" + viewPoint + ".csv", false, Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(folderPath + @"/manu_" + viewPoint + ".csv", false, Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("撮影点のx座標[m]");
                     sw.Write(",");

@@ -59,7 +59,7 @@ namespace CanopyDesignSimulationVer2
 
                 String test2;
 
-                test2 = Application.StartupPath + @"\plan\" + Name + @"\ppfd_sys\csv\sys_" + selectHeight + ".csv";
+                test2 = Application.StartupPath + @"/plan/" + Name + @"/ppfd_sys/csv/sys_" + selectHeight + ".csv";
                 if (!(System.IO.File.Exists(test2)))
                 {
                     List<string> test;
@@ -67,7 +67,7 @@ namespace CanopyDesignSimulationVer2
                     int o;
                     //ファイル取得
                     test = new List<string>(System.IO.Directory.GetFiles(
-                       Application.StartupPath + @"\plan\" + Name + @"\hem_sys\csv\" + selectHeight, "*", System.IO.SearchOption.AllDirectories));
+                       Application.StartupPath + @"/plan/" + Name + @"/hem_sys/csv/" + selectHeight, "*", System.IO.SearchOption.AllDirectories));
                     for (h = 0; h < test.Count; h++)
                     {
                         files2.Add(Path.GetFileNameWithoutExtension(test[h]));
@@ -131,7 +131,7 @@ namespace CanopyDesignSimulationVer2
                         }, null);
                     }
                     //書き込み
-                    using (StreamWriter sw = new StreamWriter(Application.StartupPath + @"\plan\" + Name + @"\ppfd_sys\csv\sys_" + selectHeight + ".csv", false, System.Text.Encoding.GetEncoding("utf-8")))
+                    using (StreamWriter sw = new StreamWriter(Application.StartupPath + @"/plan/" + Name + @"/ppfd_sys/csv/sys_" + selectHeight + ".csv", false, System.Text.Encoding.GetEncoding("utf-8")))
                     {
                         sw.Write("x座標");
                         sw.Write(",");
@@ -181,7 +181,7 @@ namespace CanopyDesignSimulationVer2
                 int o;
                 //ファイル取得
                 test = new List<string>(Directory.GetFiles(
-                   Application.StartupPath + @"\plan\" + Name + @"\hem_manu\csv\" + selectHeight, "*", SearchOption.AllDirectories));
+                   Application.StartupPath + @"/plan/" + Name + @"/hem_manu/csv/" + selectHeight, "*", SearchOption.AllDirectories));
                 for (h = 0; h < test.Count; h++)
                 {
                     files2.Add(Path.GetFileNameWithoutExtension(test[h]));
@@ -253,7 +253,7 @@ namespace CanopyDesignSimulationVer2
                 //書き込み
 
                 String test2;
-                test2 = Application.StartupPath + @"\plan\" + Name + @"\ppfd_manu\" + selectHeight;
+                test2 = Application.StartupPath + @"/plan/" + Name + @"/ppfd_manu/" + selectHeight;
                 if (!(System.IO.Directory.Exists(test2)))
                 {
                     DirectoryInfo MyDir = new DirectoryInfo(test2);
@@ -261,7 +261,7 @@ namespace CanopyDesignSimulationVer2
                 }
 
 
-                using (StreamWriter sw = new StreamWriter(test2 + @"\" + "manu_1.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(test2 + @"/" + "manu_1.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("x座標");
                     sw.Write(",");
@@ -294,7 +294,7 @@ namespace CanopyDesignSimulationVer2
                 }
 
                 //直達光の出力
-                using (StreamWriter sw = new StreamWriter(test2 + @"\" + "manu_DirectLight.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(test2 + @"/" + "manu_DirectLight.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("月");
                     sw.Write(",");

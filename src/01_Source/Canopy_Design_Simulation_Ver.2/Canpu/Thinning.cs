@@ -25,7 +25,7 @@ namespace CanopyDesignSimulationVer2 {
             totalCrossSection = 0;
             crossSectionOfThinningTree = 0;
             treeData = new List<List<string>>();
-            StreamReader sr = new StreamReader(Application.StartupPath + @"\plan\" + folderContoroler.identificationNumberParent + @"\plan.csv", Encoding.GetEncoding("utf-8"));
+            StreamReader sr = new StreamReader(Application.StartupPath + @"/plan/" + folderContoroler.identificationNumberParent + @"/plan.csv", Encoding.GetEncoding("utf-8"));
             while (sr.EndOfStream == false) {
                 List<string> back = new List<string>();
                 string str = sr.ReadLine();

@@ -247,7 +247,7 @@ namespace CanopyDesignSimulationVer2 {
                 g1.FillRectangle(Brushes.Brown, 5f * (float)x[i] - 1f, 5f * (float)y[i] - 1f, 2f, 2f);
             }
             g1.Dispose();
-            bmp.Save(Application.StartupPath + @"\plan\" + identificationNumber + @"\point.png", ImageFormat.Png);
+            bmp.Save(Application.StartupPath + @"/plan/" + identificationNumber + @"/point.png", ImageFormat.Png);
             bmp.Dispose();
         }
 

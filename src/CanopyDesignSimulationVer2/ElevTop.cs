@@ -76,8 +76,8 @@ namespace CanopyDesignSimulationVer2
                 {
                     double rad = k * Math.PI / 180;
                     double distance = 50 / Math.Max(Math.Abs(Math.Cos(rad)), Math.Abs(Math.Sin(rad)));
-                    int x = Math.Max(0, Math.Min(99, (int)(50 + Math.Cos(rad) * distance)));
-                    int y = Math.Max(0, Math.Min(99, (int)(50 + Math.Sin(rad) * distance)));
+                    int x = Math.Max(0, Math.Min(99, (int)Math.Round(50 + Math.Cos(rad) * distance, 6)));//丸めで真南などを49にしない
+                    int y = Math.Max(0, Math.Min(99, (int)Math.Round(50 + Math.Sin(rad) * distance, 6)));
                     swriter.WriteLine(k + "," + distance + "," + (mesh[x, y] - mesh[50, 50]));
                 }
             }

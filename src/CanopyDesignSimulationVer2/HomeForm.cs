@@ -275,7 +275,7 @@ namespace CanopyDesignSimulationVer2
             }
         }
 
-        private void buttonCancel_Click(object sender, EventArgs e)
+        internal void buttonCancel_Click(object sender, EventArgs e)
         {
             tokenSource?.Cancel();
         }

@@ -33,6 +33,7 @@ namespace CanopyDesignSimulationVer2
         {
 
             List<string> filePath = new List<string>(Directory.GetFiles(Application.StartupPath + @"/plan/" + selectNode + @"/ppfd_sys/csv", "*", SearchOption.AllDirectories));
+            filePath.Sort();//Windowsと同じく名前順（撮影高さの低い順）に読む
 
             int obake_min=100000;//100000mに標高設定
             for (int i = 0; i < filePath.Count; i++)

@@ -30,7 +30,7 @@ namespace CanopyDesignSimulationVer2
                 Vertex vertex = (Vertex)vertexArray[i];
                 //斜投影：Yは右上へ奥行き、Zは上へ
                 float px = (float)(50 + vertex.X * 5 + vertex.Y * 2.5);
-                float py = (float)(550 - vertex.Y * 2.5 - vertex.Z * 10);
+                float py = (float)(550 - vertex.Y * 2.5 - vertex.Z * 30);
                 //GLI 0～100%を青（暗い）から黄（明るい）へ
                 int v = Math.Max(0, Math.Min(255, (int)((double)lightIntensity[i] * 2.55)));
                 using (SolidBrush brush = new SolidBrush(Color.FromArgb(v, v, 255 - v)))

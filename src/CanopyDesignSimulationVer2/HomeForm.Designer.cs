@@ -145,7 +145,7 @@
             // columnHeaderName
             // 
             this.columnHeaderName.Text = "名称";
-            this.columnHeaderName.Width = 150;
+            this.columnHeaderName.Width = 220;
             // 
             // tabControlJob
             // 

@@ -20,7 +20,7 @@ namespace CanopyDesignSimulationVer2
             double b = dbselecter.parameterB;
             for (int i = 0; i < tree.id.Length; i++)
             {
-                foreach (var cell in Cells(tree, i, a * Math.Pow(tree.h[i], b)))
+                foreach (var cell in Cells(tree, i, a, b))
                 {
                     double surface = (tree.z[i] + tree.h[i] - Math.Pow(cell.r / a, 1 / b)) * 100;
                     if (occupytree[cell.x, cell.y] == 0 || surface > canopyhet[cell.x, cell.y])
@@ -35,21 +35,19 @@ namespace CanopyDesignSimulationVer2
             clearLengths = new double[tree.id.Length, 12];
             for (int i = 0; i < tree.id.Length; i++)
             {
-                double[] farthest = new double[12];
-                bool[] holds = new bool[12];
-                foreach (var cell in Cells(tree, i, a * Math.Pow(tree.h[i], b)))
+                double[] farthest = Enumerable.Repeat(-1.0, 12).ToArray();//その方位で最も遠いメッシュまでの距離（なければ-1）
+                foreach (var cell in Cells(tree, i, a, b))
                 {
                     if (occupytree[cell.x, cell.y] == tree.id[i])
                     {
                         double angle = Math.Atan2(cell.y * 0.2 + 0.1 - tree.y[i], cell.x * 0.2 + 0.1 - tree.x[i]) * 180 / Math.PI;
                         int k = Math.Min(11, (int)((angle + 360) % 360 / 30));
-                        holds[k] = true;
                         farthest[k] = Math.Max(farthest[k], cell.r);
                     }
                 }
                 for (int k = 0; k < 12; k++)
                 {
-                    clearLengths[i, k] = holds[k] ? tree.h[i] - Math.Pow(farthest[k] / a, 1 / b) : tree.h[i];
+                    clearLengths[i, k] = farthest[k] < 0 ? tree.h[i] : tree.h[i] - Math.Pow(farthest[k] / a, 1 / b);
                 }
             }
 
@@ -63,9 +61,10 @@ namespace CanopyDesignSimulationVer2
             }
         }
 
-        //個体iの樹冠半径radius以内のメッシュと、幹からの水平距離r
-        IEnumerable<(int x, int y, double r)> Cells(Tree tree, int i, double radius)
+        //個体iの地面までの樹冠半径以内のメッシュと、幹からの水平距離r
+        IEnumerable<(int x, int y, double r)> Cells(Tree tree, int i, double a, double b)
         {
+            double radius = a * Math.Pow(tree.h[i], b);
             for (int x = Math.Max(0, (int)((tree.x[i] - radius) / 0.2)); x <= Math.Min(499, (int)((tree.x[i] + radius) / 0.2)); x++)
             {
                 for (int y = Math.Max(0, (int)((tree.y[i] - radius) / 0.2)); y <= Math.Min(499, (int)((tree.y[i] + radius) / 0.2)); y++)

@@ -35,13 +35,14 @@ namespace CanopyDesignSimulationVer2
             }
         }
 
-        ListViewItem SelectedPlan()
+        //選んだ計画の識別番号と名称
+        string[] SelectedPlan()
         {
             if (listViewPlan.SelectedItems.Count == 0)
             {
                 throw new InvalidOperationException("計画を選択してください");
             }
-            return listViewPlan.SelectedItems[0];
+            return new string[] { listViewPlan.SelectedItems[0].Text, listViewPlan.SelectedItems[0].SubItems[1].Text };
         }
 
         //処理を画面のスレッドの外で始める
@@ -129,13 +130,13 @@ namespace CanopyDesignSimulationVer2
         //間伐
         internal Task MakeThinning()
         {
-            ListViewItem plan = SelectedPlan();
+            string[] plan = SelectedPlan();
             string thinningType = comboBoxThinningType.Text;
             float thinningRate = (float)numericUpDownThinningRate.Value;
             string columnPattern = comboBoxColumnPattern.Text;
             return Start(source =>
             {
-                PlanNamesFolderControler folder = new PlanNamesFolderControler(plan.Text, plan.SubItems[1].Text);
+                PlanNamesFolderControler folder = new PlanNamesFolderControler(plan[0], plan[1]);
                 MakePlan(folder, () =>
                 {
                     Thinning thinning = new Thinning(folder);
@@ -157,11 +158,11 @@ namespace CanopyDesignSimulationVer2
         //経年変化
         internal Task MakeYearPass()
         {
-            ListViewItem plan = SelectedPlan();
+            string[] plan = SelectedPlan();
             int passedYear = (int)numericUpDownPassedYear.Value;
             return Start(source =>
             {
-                PlanNamesFolderControler folder = new PlanNamesFolderControler(plan.Text, plan.SubItems[1].Text);
+                PlanNamesFolderControler folder = new PlanNamesFolderControler(plan[0], plan[1]);
                 MakePlan(folder, () =>
                 {
                     DataBaseSelecter dbselecter = new DataBaseSelecter(folder.identificationNumberParent, passedYear);
@@ -189,7 +190,7 @@ namespace CanopyDesignSimulationVer2
         //半球写真
         internal Task CalcHemiphoto()
         {
-            string name = SelectedPlan().Text;
+            string name = SelectedPlan()[0];
             string viewType = comboBoxViewType.Text;
             int viewHeight = (int)numericUpDownViewHeight.Value;
             string manuX = numericUpDownManuX.Value.ToString("00.0000");
@@ -201,7 +202,7 @@ namespace CanopyDesignSimulationVer2
         //光環境（GLI・ISF）
         internal Task CalcLight()
         {
-            string name = SelectedPlan().Text;
+            string name = SelectedPlan()[0];
             decimal sunAgimuth = numericUpDownSunAzimuth.Value;
             string viewType = comboBoxViewType.Text;
             string selectHeight = viewType == "システマティック"
@@ -215,7 +216,7 @@ namespace CanopyDesignSimulationVer2
         internal Import3DS Show3D()
         {
             Import3DS import3DS = new Import3DS();
-            import3DS.Init(SelectedPlan().Text);
+            import3DS.Init(SelectedPlan()[0]);
             new Viewer3D(import3DS.SubObjectArray, import3DS.LightIntensity).Show();
             return import3DS;
         }

@@ -423,7 +423,7 @@ namespace CanopyDesignSimulationVer2
 
             double max = 0;
 
-            for (int di = 0; di < 12; di++)
+            for (int di = 0; di < 20; di++)
             {
                 if (correctionRadius[k, di] > max)
                 {

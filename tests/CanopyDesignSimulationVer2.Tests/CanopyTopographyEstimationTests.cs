@@ -15,7 +15,7 @@ namespace CanopyDesignSimulationVer2
         }
 
         //平坦な地盤に立つ木 {x, y, 樹高}
-        static Tree Stand(string identificationNumber, params double[][] trees)
+        internal static Tree Stand(string identificationNumber, params double[][] trees)
         {
             Directory.CreateDirectory(StandFixture.PlanPath + identificationNumber);
             return new Tree(identificationNumber)

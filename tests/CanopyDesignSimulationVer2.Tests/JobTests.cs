@@ -158,6 +158,28 @@ namespace CanopyDesignSimulationVer2
         }
 
         [Fact]
+        public void LightTurnsWithTheSunAzimuthOnce()
+        {
+            //半分だけ空が開いた半球写真を太陽方位と同じだけ回すと、GLIは変わらない
+            double[] gli = new[] { 180, 270 }.Select(sunAzimuth =>
+            {
+                HomeForm form = StandFixture.NewForm("0001");
+                form.comboBoxViewType.SelectedIndex = 1;
+                form.numericUpDownManuX.Value = sunAzimuth / 10m;
+                form.numericUpDownManuY.Value = 10;
+                form.numericUpDownSunAzimuth.Value = sunAzimuth;
+                string point = (sunAzimuth / 10m).ToString("00.0000").Remove(2, 1) + "100000";
+                string folder = StandFixture.PlanPath + "0001/hem_manu/csv/" + point + "/";
+                Directory.CreateDirectory(folder);
+                File.WriteAllLines(folder + "manu_01.csv", new[] { "x,y,z", "0,0,1", "水平,垂直,値" }.Concat(Enumerable.Range(0, 360 * 90)
+                    .Select(i => i / 90 + "," + i % 90 + "," + ((i / 90 - sunAzimuth + 360) % 360 < 180 ? 1000 : 0))));
+                form.CalcLight().Wait();
+                return double.Parse(StandFixture.Lines("0001", "ppfd_manu/" + point + "/manu_1.csv")[1].Split(',')[3]);
+            }).ToArray();
+            Assert.Equal(gli[0], gli[1], 3);
+        }
+
+        [Fact]
         public void Show3DReadsTheSystematicLight()
         {
             //マニュアルの半球写真をシステマティックの169点に写して、2つの高さの光環境を計算する

@@ -398,12 +398,7 @@ namespace CanopyDesignSimulationVer2
 
 
                     h = (int)Math.Floor((double)(k * 180 / Math.PI));
-                    int a2 = sunAgimuth - elevtop.azimuth;
-                    if(a2<0)
-                    {
-                        a2 = a2 + 360;
-                    }
-                    int  m2 = (int)(a2-rad * 180 / Math.PI);
+                    int  m2 = (int)(-rad * 180 / Math.PI);//太陽方位の補正はSHADOWPARTが行う
                     if (m2 < 0)
                     {
                         m2 = m2 + 360;

@@ -168,7 +168,7 @@ namespace CanopyDesignSimulationVer2
                 form.numericUpDownManuX.Value = sunAzimuth / 10m;
                 form.numericUpDownManuY.Value = 10;
                 form.numericUpDownSunAzimuth.Value = sunAzimuth;
-                string point = (sunAzimuth / 10m).ToString("00.0000").Remove(2, 1) + "100000";
+                string point = sunAzimuth / 10 + "0000" + "10" + "0000";//x座標とy座標
                 string folder = StandFixture.PlanPath + "0001/hem_manu/csv/" + point + "/";
                 Directory.CreateDirectory(folder);
                 File.WriteAllLines(folder + "manu_01.csv", new[] { "x,y,z", "0,0,1", "水平,垂直,値" }.Concat(Enumerable.Range(0, 360 * 90)

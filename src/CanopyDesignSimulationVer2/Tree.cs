@@ -30,14 +30,14 @@ namespace CanopyDesignSimulationVer2 {
             List<List<string>> txttree;
             FileLoad fileLoad = new FileLoad();
             txttree = fileLoad.LoadFilecsv(identificationNumberParent, "plan.csv", 4);
-            id = new int[txttree.ToArray().Length];
-            d = new double[txttree.ToArray().Length];
-            h = new double[txttree.ToArray().Length];
-            x = new double[txttree.ToArray().Length];
-            y = new double[txttree.ToArray().Length];
-            z = new double[txttree.ToArray().Length];
-            volume = new double[txttree.ToArray().Length];
-            for (int i = 0; i < txttree.ToArray().Length; i++) {
+            id = new int[txttree.Count];
+            d = new double[txttree.Count];
+            h = new double[txttree.Count];
+            x = new double[txttree.Count];
+            y = new double[txttree.Count];
+            z = new double[txttree.Count];
+            volume = new double[txttree.Count];
+            for (int i = 0; i < txttree.Count; i++) {
                 id[i] = int.Parse(txttree[i][0]);
                 d[i] = double.Parse(txttree[i][1]);
                 h[i] = double.Parse(txttree[i][2]);
@@ -62,13 +62,13 @@ namespace CanopyDesignSimulationVer2 {
             standDensity = id.Length;
         }
 
-        public Tree(string identificationnumber, string identificationnumberparent, Thinning thinnig) {
+        public Tree(string identificationnumber, string identificationnumberparent, Thinning thinning) {
             identificationNumber = identificationnumber;
             identificationNumberParent = identificationnumberparent;
             List<List<string>> txttree;
             FileLoad fileLoad = new FileLoad();
             txttree = fileLoad.LoadFilecsv(identificationNumberParent, "plan.csv", 4);
-            int k = thinnig.t2.Where(c => c != 5).Count();
+            int k = thinning.t2.Where(c => c != 5).Count();
             id = new int[k];
             d = new double[k];
             h = new double[k];
@@ -77,8 +77,8 @@ namespace CanopyDesignSimulationVer2 {
             z = new double[k];
             volume = new double[k];
             int n = 0;
-            for (int i = 0; i < txttree.ToArray().Length; i++) {
-                if (thinnig.t2[i] != 5) {
+            for (int i = 0; i < txttree.Count; i++) {
+                if (thinning.t2[i] != 5) {
                     id[n] = int.Parse(txttree[i][0]);
                     d[n] = double.Parse(txttree[i][1]);
                     h[n] = double.Parse(txttree[i][2]);
@@ -106,81 +106,65 @@ namespace CanopyDesignSimulationVer2 {
             double w = 100.0 / n;
             double wb = w / 2;
             double wh = w / 2;
-            double[] p1 = new double[plantingDensity];
-            double[] p2 = new double[plantingDensity];
-            double[] p3 = new double[plantingDensity];
-            double[] p4 = new double[plantingDensity];
-            p1[0] = wb;
+            double[] gridX = new double[plantingDensity];
+            double[] gridY = new double[plantingDensity];
+            gridX[0] = wb;
             int cnt = 1;
             for (int i = 1; i <= plantingDensity - 1; ++i) {
                 if (cnt % n != 0) {
-                    p1[i] = w + p1[i - 1];
-                    p3[i] = p1[i];
+                    gridX[i] = w + gridX[i - 1];
                     ++cnt;
                 } else if (cnt % n == 0) {
                     cnt = 0;
-                    p1[i] = wb;
-                    p3[i] = p1[i];
+                    gridX[i] = wb;
                     ++cnt;
                 }
             }
             int cnt2 = 0;
             for (int i = 0; i <= plantingDensity - 1; ++i) {
                 if (i <= n - 1) {
-                    p2[i] = wh;
-                    p4[i] = p2[i];
+                    gridY[i] = wh;
                 } else {
                     if (i % n == 0) {
                         ++cnt2;
                     }
-                    p2[i] = w * cnt2 + wh;
-                    p4[i] = p2[i];
+                    gridY[i] = w * cnt2 + wh;
                 }
             }
-            int ab = 0;
-            int ac;
+            int insideCount = 0;
             for (int i = 0; i <= plantingDensity - 1; ++i) {
-                if (p1[i] <= 100 && p2[i] <= 100) {
-                    ++ab;
+                if (gridX[i] <= 100 && gridY[i] <= 100) {
+                    ++insideCount;
                 }
             }
-            ac = (int)standdensity;
-            double[] ad = new double[ab];
-            double[] ae = new double[ab];
-            int af = 0;
+            double[] insideX = new double[insideCount];
+            double[] insideY = new double[insideCount];
+            int insideIndex = 0;
             for (int i = 0; i <= plantingDensity - 1; ++i) {
-                if (p1[i] <= 100 && p2[i] <= 100) {
-                    ad[af] = p1[i];
-                    ae[af] = p2[i];
-                    ++af;
+                if (gridX[i] <= 100 && gridY[i] <= 100) {
+                    insideX[insideIndex] = gridX[i];
+                    insideY[insideIndex] = gridY[i];
+                    ++insideIndex;
                 }
             }
-            int[] ar = new int[ab];
-            for (int i = 0; i <= ab - 1; ++i) {
-                ar[i] = i;
+            int[] order = new int[insideCount];
+            for (int i = 0; i <= insideCount - 1; ++i) {
+                order[i] = i;
             }
             Random rng = new Random();
-            int m = ar.Length;
+            int m = order.Length;
             while (1 < m) {
                 m -= 1;
                 int k = rng.Next(m + 1);
-                int l = ar[k];
-                ar[k] = ar[m];
-                ar[m] = l;
+                int l = order[k];
+                order[k] = order[m];
+                order[m] = l;
             }
-            int[] as1 = new int[ac];
-            for (int i = 0; i <= ac - 1; ++i) {
-                as1[i] = ar[i];
-            }
-            int[] at = new int[ac];
-            for (int i = 0; i <= ac - 1; ++i) {
-                at[i] = i + 1;
-            }
-            x = new double[ac];
-            y = new double[ac];
-            for (int i = 0; i <= ac - 1; ++i) {
-                x[i] = ad[as1[i]];
-                y[i] = ae[as1[i]];
+            x = new double[standDensity];
+            y = new double[standDensity];
+            for (int i = 0; i <= standDensity - 1; ++i) {
+                x[i] = insideX[order[i]];
+                y[i] = insideY[order[i]];
             }
         }
 
@@ -221,10 +205,10 @@ namespace CanopyDesignSimulationVer2 {
 
         public void CalcHeightBySiteIndex_MakeStand(decimal heightstd, int constant, DataBaseSelecter dbselecter) {
             h = new double[id.Length];
-            double arearipartortion1 = (dbselecter.hPart1 - dbselecter.hPart2 * dbselecter.siteIndex) * (1 - dbselecter.hPart3 * Math.Exp(-dbselecter.hPart4 * dbselecter.standAge));
+            double siteIndexHeight = (dbselecter.hPart1 - dbselecter.hPart2 * dbselecter.siteIndex) * (1 - dbselecter.hPart3 * Math.Exp(-dbselecter.hPart4 * dbselecter.standAge));
             double heightstandardDeviation = (double)heightstd;
             for (int i = 0; i < id.Length; i++) {
-                h[i] = NormalTypeRandomNumber(arearipartortion1, heightstandardDeviation, constant);
+                h[i] = NormalTypeRandomNumber(siteIndexHeight, heightstandardDeviation, constant);
                 if (60 <= h[i]) {
                     h[i] = 59;
                 }
@@ -259,12 +243,12 @@ namespace CanopyDesignSimulationVer2 {
         }
 
         public void CalcBreastHighDiameter(LeafDistribution leafDistribution, DataBaseSelecter dbselecter, decimal passedyear) {
-            double[] basset = new double[id.Length];
+            double[] basalArea = new double[id.Length];
             for (int i = 0; i < id.Length; i++) {
-                basset[i] = ((Math.PI * Math.Pow(d[i] / 2, 2)) + leafDistribution.dGrowth[i] * 10000 * (double)passedyear);
+                basalArea[i] = ((Math.PI * Math.Pow(d[i] / 2, 2)) + leafDistribution.dGrowth[i] * 10000 * (double)passedyear);
             }
             for (int i = 0; i < id.Length; i++) {
-                d[i] = 2 * Math.Sqrt(basset[i] / Math.PI);
+                d[i] = 2 * Math.Sqrt(basalArea[i] / Math.PI);
             }
 
         }

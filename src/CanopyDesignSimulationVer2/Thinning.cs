@@ -72,69 +72,69 @@ namespace CanopyDesignSimulationVer2 {
             return backVal;
         }
 
-        public void thinning(string Ptn, float numeric8, string combo4) {
+        public void thinning(string Ptn, float thinningRate, string columnPattern) {
             totalCrossSection = 0;
-            double[] copyA = new double[n.Count];
-            int[] copyB = new int[n.Count];
+            double[] diameters = new double[n.Count];
+            int[] treeNumbers = new int[n.Count];
             for (int i = 0; i < n.Count; i++) {
-                copyA[i] = d[i];
-                copyB[i] = n[i];
+                diameters[i] = d[i];
+                treeNumbers[i] = n[i];
                 totalCrossSection += (float)(Math.PI * Math.Pow((float)(d[i] / 2), 2));
             }
             if (Ptn == "全層間伐") {
-                RandomThinning(numeric8);
+                RandomThinning(thinningRate);
                 thinningType = 0;
             } else if (Ptn == "列状間伐") {
-                ColumnThinning(combo4);
+                ColumnThinning(columnPattern);
                 thinningType = 3;
             } else {
-                List<int> copyC = new List<int>();
-                for (int i = 0; i < copyB.Length; i++) {
-                    copyC.Add(copyB[i] - 1);
+                List<int> zeroBasedNumbers = new List<int>();
+                for (int i = 0; i < treeNumbers.Length; i++) {
+                    zeroBasedNumbers.Add(treeNumbers[i] - 1);
                 }
-                Array.Sort(copyA, copyB);
+                Array.Sort(diameters, treeNumbers);
                 List<int> tNumber = new List<int>();
-                for (int i = 0; i < copyB.Length; i++) {
-                    for (int j = 0; j < copyC.Count; j++) {
-                        if (copyB[i] == copyC[j] + 1) {
+                for (int i = 0; i < treeNumbers.Length; i++) {
+                    for (int j = 0; j < zeroBasedNumbers.Count; j++) {
+                        if (treeNumbers[i] == zeroBasedNumbers[j] + 1) {
                             tNumber.Add(j);
                         }
                     }
                 }
-                AvobeOrBelowThinning(tNumber, Ptn, numeric8);
+                AboveOrBelowThinning(tNumber, Ptn, thinningRate);
             }
-            thinningPlan = (int)numeric8;
+            thinningPlan = (int)thinningRate;
         }
 
-        public void RandomThinning(float numeric8) {
-            int[] copyA = new int[n.Count];
+        public void RandomThinning(float thinningRate) {
+            int[] order = new int[n.Count];
             for (int i = 0; i < n.Count; i++) {
-                copyA[i] = i;
+                order[i] = i;
             }
             System.Random rng = new System.Random();
-            int m = copyA.Length;
+            int m = order.Length;
             while (m > 0) {
                 --m;
                 int index = rng.Next(m + 1);
-                var val = copyA[index];
-                copyA[index] = copyA[m];
-                copyA[m] = val;
+                var val = order[index];
+                order[index] = order[m];
+                order[m] = val;
             }
             for (int i = 0; i < n.Count; i++) {
-                t2[copyA[i]] = 5;
-                crossSectionOfThinningTree += (float)(Math.PI * Math.Pow((float)(d[copyA[i]] / 2), 2));
-                if ((crossSectionOfThinningTree / totalCrossSection) * 100 > numeric8) {
+                t2[order[i]] = 5;
+                crossSectionOfThinningTree += (float)(Math.PI * Math.Pow((float)(d[order[i]] / 2), 2));
+                if ((crossSectionOfThinningTree / totalCrossSection) * 100 > thinningRate) {
                     break;
                 }
             }
         }
 
-        public void AvobeOrBelowThinning(List<int> TreeNum, string Ptn, float numeric8) {
+        public void AboveOrBelowThinning(List<int> TreeNum, string Ptn, float thinningRate) {
             if (Ptn == "下層間伐") {
                 for (int i = 0; i < n.Count; i++) {
                     t2[TreeNum[i]] = 5;
                     crossSectionOfThinningTree += (float)(Math.PI * Math.Pow((float)(d[TreeNum[i]] / 2), 2));
-                    if ((crossSectionOfThinningTree / totalCrossSection) * 100 > numeric8) {
+                    if ((crossSectionOfThinningTree / totalCrossSection) * 100 > thinningRate) {
                         break;
                     }
                 }
@@ -143,7 +143,7 @@ namespace CanopyDesignSimulationVer2 {
                 for (int i = (n.Count - 1); i >= 0; i--) {
                     t2[TreeNum[i]] = 5;
                     crossSectionOfThinningTree += (float)(Math.PI * Math.Pow((float)(d[TreeNum[i]] / 2), 2));
-                    if ((crossSectionOfThinningTree / totalCrossSection) * 100 > numeric8) {
+                    if ((crossSectionOfThinningTree / totalCrossSection) * 100 > thinningRate) {
                         break;
                     }
                 }
@@ -151,10 +151,10 @@ namespace CanopyDesignSimulationVer2 {
             }
         }
 
-        public void ColumnThinning(string combo4) {
+        public void ColumnThinning(string columnPattern) {
             double forestPlantNumberPerRowWidth = Math.Sqrt(plantingDensity);
             double unitPlantWidth = 100 / forestPlantNumberPerRowWidth;
-            string str = combo4;
+            string str = columnPattern;
             int totalColumnWidth = int.Parse(str.Substring(0, 1));
             int cutColumnWidth;
             if (str.Length == 4) {

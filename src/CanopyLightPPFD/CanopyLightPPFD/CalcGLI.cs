@@ -20,9 +20,7 @@ namespace CanopyDesignSimulationVer2
         private List<string> Time = new List<string>();
         private List<float> direct = new List<float>();
         private List<float> ppfdddirect = new List<float>();
-        HomeForm HM = new HomeForm();
         int[] TDY = new int[12];
-        int[] freq = new int[11];
         float mer = 135;
         float omega = (float)0.2617994;
         int[,] shadow2 = new int[360, 90];
@@ -98,7 +96,7 @@ namespace CanopyDesignSimulationVer2
                         icounter = 0;
 
                         var list = new List<List<string>>();
-                        var sr = new StreamReader(test[o], Encoding.GetEncoding(65001));
+                        var sr = new StreamReader(test[o], Encoding.GetEncoding("utf-8"));
                         while (!sr.EndOfStream)
                         {
                             var row = new List<string>();
@@ -212,7 +210,7 @@ namespace CanopyDesignSimulationVer2
                     icounter = 0;
 
                     var list = new List<List<string>>();
-                    var sr = new StreamReader(test[o], Encoding.GetEncoding(65001));
+                    var sr = new StreamReader(test[o], Encoding.GetEncoding("utf-8"));
                     while (!sr.EndOfStream)
                     {
                         var row = new List<string>();

@@ -203,13 +203,13 @@ namespace CanopyDesignSimulationVer2
         internal Task CalcLight()
         {
             string name = SelectedPlan()[0];
-            decimal sunAgimuth = numericUpDownSunAzimuth.Value;
+            decimal sunAzimuth = numericUpDownSunAzimuth.Value;
             string viewType = comboBoxViewType.Text;
             string selectHeight = viewType == "システマティック"
                 ? ((int)numericUpDownViewHeight.Value).ToString()
                 : numericUpDownManuX.Value.ToString("00.0000").Remove(2, 1) + numericUpDownManuY.Value.ToString("00.0000").Remove(2, 1);
             toolStripProgressBar.Maximum = ViewCount(viewType);
-            return Start(source => new GLICalc(sunAgimuth, viewType, name, selectHeight, toolStripProgressBar, context, source));
+            return Start(source => new GLICalc(sunAzimuth, viewType, name, selectHeight, toolStripProgressBar, context, source));
         }
 
         //3D表示（3D描画の代わりの簡易表示）

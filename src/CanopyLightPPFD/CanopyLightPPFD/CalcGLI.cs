@@ -24,23 +24,23 @@ namespace CanopyDesignSimulationVer2
         float mer = 135;
         float omega = (float)0.2617994;
         int[,] shadow2 = new int[360, 90];
-        double idoo;
-        double longetitude;
+        double latitude;
+        double longitude;
 
         float ido;
         int icounter;
         ElevTop elevtop;
-        int sunAgimuth;
-        public GLICalc(decimal sunAgimuthh, string viewType, string Name, string selectHeight, ToolStripProgressBar pb, SynchronizationContext context, CancellationTokenSource tokenSource_)
+        int sunAzimuth;
+        public GLICalc(decimal sunazimuth, string viewType, string Name, string selectHeight, ToolStripProgressBar pb, SynchronizationContext context, CancellationTokenSource tokenSource_)
         {
             elevtop = new ElevTop(Name);
 
             //太陽方位
-            sunAgimuth = (int)sunAgimuthh;
+            sunAzimuth = (int)sunazimuth;
 
             //緯度経度
-            idoo = elevtop.latitude;
-            longetitude = elevtop.longitude;
+            latitude = elevtop.latitude;
+            longitude = elevtop.longitude;
 
             //システマティックなら
             if (viewType == "システマティック")
@@ -55,20 +55,20 @@ namespace CanopyDesignSimulationVer2
                 }
 
 
-                String test2;
+                String resultPath;
 
-                test2 = Application.StartupPath + @"/plan/" + Name + @"/ppfd_sys/csv/sys_" + selectHeight + ".csv";
-                if (!(System.IO.File.Exists(test2)))
+                resultPath = Application.StartupPath + @"/plan/" + Name + @"/ppfd_sys/csv/sys_" + selectHeight + ".csv";
+                if (!(System.IO.File.Exists(resultPath)))
                 {
-                    List<string> test;
+                    List<string> files;
                     int h;
                     int o;
                     //ファイル取得
-                    test = new List<string>(System.IO.Directory.GetFiles(
+                    files = new List<string>(System.IO.Directory.GetFiles(
                        Application.StartupPath + @"/plan/" + Name + @"/hem_sys/csv/" + selectHeight, "*", System.IO.SearchOption.AllDirectories));
-                    for (h = 0; h < test.Count; h++)
+                    for (h = 0; h < files.Count; h++)
                     {
-                        files2.Add(Path.GetFileNameWithoutExtension(test[h]));
+                        files2.Add(Path.GetFileNameWithoutExtension(files[h]));
                     }
 
                     //計算する
@@ -96,7 +96,7 @@ namespace CanopyDesignSimulationVer2
                         icounter = 0;
 
                         var list = new List<List<string>>();
-                        var sr = new StreamReader(test[o], Encoding.GetEncoding("utf-8"));
+                        var sr = new StreamReader(files[o], Encoding.GetEncoding("utf-8"));
                         while (!sr.EndOfStream)
                         {
                             var row = new List<string>();
@@ -174,19 +174,19 @@ namespace CanopyDesignSimulationVer2
             }
             else
             {
-                List<string> test;
+                List<string> files;
                 int h;
                 int o;
                 //ファイル取得
-                test = new List<string>(Directory.GetFiles(
+                files = new List<string>(Directory.GetFiles(
                    Application.StartupPath + @"/plan/" + Name + @"/hem_manu/csv/" + selectHeight, "*", SearchOption.AllDirectories));
-                for (h = 0; h < test.Count; h++)
+                for (h = 0; h < files.Count; h++)
                 {
-                    files2.Add(Path.GetFileNameWithoutExtension(test[h]));
+                    files2.Add(Path.GetFileNameWithoutExtension(files[h]));
                 }
 
                 //計算する
-                for (o = 0; o < test.Count; o++)
+                for (o = 0; o < files.Count; o++)
                 {
                     //キャンセルしてねボタンが押される
                     if (tokenSource_.IsCancellationRequested)
@@ -210,7 +210,7 @@ namespace CanopyDesignSimulationVer2
                     icounter = 0;
 
                     var list = new List<List<string>>();
-                    var sr = new StreamReader(test[o], Encoding.GetEncoding("utf-8"));
+                    var sr = new StreamReader(files[o], Encoding.GetEncoding("utf-8"));
                     while (!sr.EndOfStream)
                     {
                         var row = new List<string>();
@@ -250,16 +250,16 @@ namespace CanopyDesignSimulationVer2
                 }
                 //書き込み
 
-                String test2;
-                test2 = Application.StartupPath + @"/plan/" + Name + @"/ppfd_manu/" + selectHeight;
-                if (!(System.IO.Directory.Exists(test2)))
+                String resultFolder;
+                resultFolder = Application.StartupPath + @"/plan/" + Name + @"/ppfd_manu/" + selectHeight;
+                if (!(System.IO.Directory.Exists(resultFolder)))
                 {
-                    DirectoryInfo MyDir = new DirectoryInfo(test2);
+                    DirectoryInfo MyDir = new DirectoryInfo(resultFolder);
                     MyDir.Create();
                 }
 
 
-                using (StreamWriter sw = new StreamWriter(test2 + @"/" + "manu_1.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(resultFolder + @"/" + "manu_1.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("x座標");
                     sw.Write(",");
@@ -272,7 +272,7 @@ namespace CanopyDesignSimulationVer2
                     sw.Write("ISF");
                     sw.Write("\n");
 
-                    for (int i = 0; i < test.Count; i++)
+                    for (int i = 0; i < files.Count; i++)
                     {
 
                         sw.Write(selectHeight.Substring(0, 2) + '.' + selectHeight.Substring(2, 4));
@@ -292,7 +292,7 @@ namespace CanopyDesignSimulationVer2
                 }
 
                 //直達光の出力
-                using (StreamWriter sw = new StreamWriter(test2 + @"/" + "manu_DirectLight.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(resultFolder + @"/" + "manu_DirectLight.csv", false, System.Text.Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("月");
                     sw.Write(",");
@@ -341,12 +341,12 @@ namespace CanopyDesignSimulationVer2
 
             int h, m, key;
             float HS1, t, rad, i, j, k;
-            float e, direct;
+            float e, diffuseInside;
             float PPFDPar, s;
-            float deffu, defa, PPFDdeffu;
+            float directInside, PPFDdiffuse, PPFDdirect;
             int[] freq = new int[15];
             int[] freq2 = new int[15];
-            PPFDPar = 0; PPFDdeffu = 0; defa = 0;
+            PPFDPar = 0; PPFDdirect = 0; PPFDdiffuse = 0;
 
             for (int l = 0; l < 15; l++)
             {
@@ -380,11 +380,11 @@ namespace CanopyDesignSimulationVer2
             float c, a;
             c = 0;
             a = 0;
-            float test;
-            float test2;
+            float totalPPFD;
+            float totalDiffuse;
             
-            test = 0;
-            test2 = 0;
+            totalPPFD = 0;
+            totalDiffuse = 0;
             for (int z = -7; z <= 7; z += 1)
             {
                 for (int x = 0; x <= 55; x += 5)
@@ -407,27 +407,27 @@ namespace CanopyDesignSimulationVer2
                     }
                     if (h < 1) h = 1;
 
-                    DEFFUSE(ref PPFDPar, ref h, ref PPFDdeffu, ref defa);
+                    DEFFUSE(ref PPFDPar, ref h, ref PPFDdirect, ref PPFDdiffuse);
                     s = SHADOWPART(h, m2);
-                    PPFDPar = PPFDdeffu + defa;
+                    PPFDPar = PPFDdirect + PPFDdiffuse;
 
-                    //deffu
-                    deffu = PPFDdeffu * s;
+                    //林内に到達する直達光
+                    directInside = PPFDdirect * s;
 
-                    //direct
-                    direct = defa * HS1;
-                    //deffu+direct
-                    e = deffu + direct;
+                    //林内に到達する散乱光
+                    diffuseInside = PPFDdiffuse * HS1;
+                    //林内の直達光＋散乱光
+                    e = directInside + diffuseInside;
 
                     //correct by light
                     int din = (int)(Math.Floor((double)(e / 100)) + 2);
-                    int din2 = (int)(Math.Floor((double)(direct / 100)) + 2);
+                    int din2 = (int)(Math.Floor((double)(diffuseInside / 100)) + 2);
                     if (din > 10) din = 10;
                     if (din2 > 10) din2 = 10;
                     if (e < 50) din = 1;
                     if (e < 1) din = 0;
-                    if (direct < 50) din2 = 1;
-                    if (direct < 1) din2 = 0;
+                    if (diffuseInside < 50) din2 = 1;
+                    if (diffuseInside < 1) din2 = 0;
                     freq[din]++;
                     freq2[din2]++;
 
@@ -435,10 +435,10 @@ namespace CanopyDesignSimulationVer2
                     if (PPFDPar > 2500) PPFDPar = 2500;
 
 
-                    test = test + PPFDPar;
+                    totalPPFD = totalPPFD + PPFDPar;
                     c = c + e;
-                    test2 = test2 + defa;
-                    a = a + direct;
+                    totalDiffuse = totalDiffuse + PPFDdiffuse;
+                    a = a + diffuseInside;
 
                     if (z >= -6 && z <= 6)
                     {
@@ -447,14 +447,14 @@ namespace CanopyDesignSimulationVer2
                     Month.Add(mon);
                     String stringTime = (z + 12) + "時" + x + "分";
                     Time.Add(stringTime);
-                    this.direct.Add(PPFDdeffu);
-                    this.ppfdddirect.Add(deffu);
+                    this.direct.Add(PPFDdirect);
+                    this.ppfdddirect.Add(directInside);
 
                 }
             }
            
-            sumGLIbunbo = sumGLIbunbo + test;
-            sumISFbunbo = sumISFbunbo + test2;
+            sumGLIbunbo = sumGLIbunbo + totalPPFD;
+            sumISFbunbo = sumISFbunbo + totalDiffuse;
             sumGLIbunshi = sumGLIbunshi + c;
             sumISFbunshi = sumISFbunshi + a;
         }
@@ -472,13 +472,13 @@ namespace CanopyDesignSimulationVer2
             directtot = 0;
             for (B1 = 0; B1 < B; B1++)
             {
-                int test= B1 + sunAgimuth - elevtop.azimuth;
-                if (test >= 360) test = test - 360;
-                else if (test < 0)  test = test + 360;
+                int azimuthIndex= B1 + sunAzimuth - elevtop.azimuth;
+                if (azimuthIndex >= 360) azimuthIndex = azimuthIndex - 360;
+                else if (azimuthIndex < 0)  azimuthIndex = azimuthIndex + 360;
                 for (a1 = 0; a1 < a; a1++)
                 {
 
-                    shousuu = (float)(shadow2[test, a1]);
+                    shousuu = (float)(shadow2[azimuthIndex, a1]);
                     if (shousuu < 0) b1 = 0;
                     else b1 = shousuu / 1000;
                     Sfff = (float)(b1 * Math.Sin(a1 * Math.PI / 180));
@@ -496,7 +496,7 @@ namespace CanopyDesignSimulationVer2
         {
             float dummy2, t0;
 
-            ido = (float)(idoo * Math.PI / 180);
+            ido = (float)(latitude * Math.PI / 180);
             t0 = (float)(0.017204779044851005 * (day2 - 80));
 
 
@@ -515,13 +515,13 @@ namespace CanopyDesignSimulationVer2
         /* 太陽の高度と北方位角を計算する */
         void taiyouichi(ref float tim1, ref float h, ref float a, ref float e, ref float delta, ref float ido)
         {
-            float time0, poyo, dummy2;
+            float time0, sinAltitude, dummy2;
 
-            time0 = (float)(omega * tim1 + e + (longetitude - mer) * (Math.PI / 180));
+            time0 = (float)(omega * tim1 + e + (longitude - mer) * (Math.PI / 180));
 
-            poyo = (float)(Math.Sin(ido) * Math.Sin(delta) + Math.Cos(ido) * Math.Cos(delta) * Math.Cos(time0));
+            sinAltitude = (float)(Math.Sin(ido) * Math.Sin(delta) + Math.Cos(ido) * Math.Cos(delta) * Math.Cos(time0));
 
-            h = (float)Math.Atan(poyo / Math.Sqrt(-poyo * poyo + 1));
+            h = (float)Math.Atan(sinAltitude / Math.Sqrt(-sinAltitude * sinAltitude + 1));
 
             dummy2 = (float)(Math.Sin(ido) / Math.Tan(time0)
                 - Math.Tan(delta) * Math.Cos(ido) / Math.Sin(time0));
@@ -564,7 +564,7 @@ namespace CanopyDesignSimulationVer2
             float b1;
             float c;
 
-            m1 = (int)h + sunAgimuth - elevtop.azimuth;
+            m1 = (int)h + sunAzimuth - elevtop.azimuth;
             if (m1 >= 360) m1 = m1 - 360;
             else if (m1 < 0)  m1 = m1 + 360;
 

@@ -142,7 +142,7 @@ namespace CanopyDesignSimulationVer2
         }
 
         //pngファイル作成
-        void MakeFilemeshpng(int[,] shadow2, string identificationNumber, string viewPoint, string point, string viewType)
+        void MakeFilemeshpng(int[,] shadow2, string identificationNumber, string viewHeight, string viewPoint, string viewType)
         {
             Bitmap bmp = new Bitmap(500, 500);//半球図作成
             Graphics g = Graphics.FromImage(bmp);//描画先とするImageオブジェクトを作る
@@ -166,18 +166,7 @@ namespace CanopyDesignSimulationVer2
 
             if (viewType == @"/hem_sys/")
             {
-                string filePath = Application.StartupPath + @"/plan/" + identificationNumber + viewType + @"/png/" + viewPoint;
-                if (!Directory.Exists(filePath))
-                {
-                    DirectoryInfo di = new DirectoryInfo(filePath);
-                    di.Create();
-                }
-                bmp.Save(filePath + @"/" + point + ".png", ImageFormat.Png);//半球図ファイル作成
-                bmp.Dispose();
-            }
-            else
-            {
-                string filePath = Application.StartupPath + @"/plan/" + identificationNumber + viewType + @"/png/" + point;
+                string filePath = Application.StartupPath + @"/plan/" + identificationNumber + viewType + @"/png/" + viewHeight;
                 if (!Directory.Exists(filePath))
                 {
                     DirectoryInfo di = new DirectoryInfo(filePath);
@@ -186,15 +175,26 @@ namespace CanopyDesignSimulationVer2
                 bmp.Save(filePath + @"/" + viewPoint + ".png", ImageFormat.Png);//半球図ファイル作成
                 bmp.Dispose();
             }
+            else
+            {
+                string filePath = Application.StartupPath + @"/plan/" + identificationNumber + viewType + @"/png/" + viewPoint;
+                if (!Directory.Exists(filePath))
+                {
+                    DirectoryInfo di = new DirectoryInfo(filePath);
+                    di.Create();
+                }
+                bmp.Save(filePath + @"/" + viewHeight + ".png", ImageFormat.Png);//半球図ファイル作成
+                bmp.Dispose();
+            }
 
         }//メッシュのpngファイル作成し保存
 
         //shadow配列をcsvにして出力
-        void MakeFileShadowcsv(int[,] shadow, int xf, int yf, string viewPoint, string viewType, string point, string Name, int hyoukou)
+        void MakeFileShadowcsv(int[,] shadow, int xf, int yf, string viewHeight, string viewType, string viewPoint, string Name, int hyoukou)
         {
             if (viewType == @"/hem_sys/")
             {
-                string folderPath = Application.StartupPath + @"/plan/" + Name + viewType + @"csv/" + viewPoint;
+                string folderPath = Application.StartupPath + @"/plan/" + Name + viewType + @"csv/" + viewHeight;
                 if (!Directory.Exists(folderPath))
                 {
                     DirectoryInfo di = new DirectoryInfo(folderPath);
@@ -237,14 +237,14 @@ namespace CanopyDesignSimulationVer2
             }
             else//manu
             {
-                string folderPath = Application.StartupPath + @"/plan/" + Name + viewType + @"csv/" + point;
+                string folderPath = Application.StartupPath + @"/plan/" + Name + viewType + @"csv/" + viewPoint;
                 if (!Directory.Exists(folderPath))
                 {
                     DirectoryInfo di = new DirectoryInfo(folderPath);
                     di.Create();
                 }
 
-                using (StreamWriter sw = new StreamWriter(folderPath + @"/manu_" + viewPoint + ".csv", false, Encoding.GetEncoding("utf-8")))
+                using (StreamWriter sw = new StreamWriter(folderPath + @"/manu_" + viewHeight + ".csv", false, Encoding.GetEncoding("utf-8")))
                 {
                     sw.Write("撮影点のx座標[m]");
                     sw.Write(",");
@@ -252,9 +252,9 @@ namespace CanopyDesignSimulationVer2
                     sw.Write(",");
                     sw.Write("撮影点の標高[m]");
                     sw.Write("\n");
-                    sw.Write(point.Substring(0, 2) + '.' + point.Substring(2, 4));
+                    sw.Write(viewPoint.Substring(0, 2) + '.' + viewPoint.Substring(2, 4));
                     sw.Write(",");
-                    sw.Write(point.Substring(6, 2) + '.' + point.Substring(8, 4));
+                    sw.Write(viewPoint.Substring(6, 2) + '.' + viewPoint.Substring(8, 4));
                     sw.Write(",");
                     sw.Write(hyoukou);
                     sw.Write("\n");
@@ -284,19 +284,19 @@ namespace CanopyDesignSimulationVer2
         }
 
         //描画色の指定
-        Pen Colors(int obake)
+        Pen Colors(int shadowValue)
         {
             Pen p;
-            if (obake == 9999) { p = new Pen(Color.Blue, 4); }
-            else if (obake == -66) { p = new Pen(Color.FromArgb(194, 210, 130), 3); }//土の色
-            else if (obake == -99) { p = new Pen(Color.FromArgb(63, 45, 24), 3); }//茶色　土の中の色
-            else if (obake == -33) { p = new Pen(Color.SaddleBrown, 4); }//幹の色
-            else if (obake == -5) { p = new Pen(Color.FromArgb(160, 155, 178, 63), 3); }
-            else if (0 <= obake && obake < 1000)
+            if (shadowValue == 9999) { p = new Pen(Color.Blue, 4); }
+            else if (shadowValue == -66) { p = new Pen(Color.FromArgb(194, 210, 130), 3); }//土の色
+            else if (shadowValue == -99) { p = new Pen(Color.FromArgb(63, 45, 24), 3); }//茶色　土の中の色
+            else if (shadowValue == -33) { p = new Pen(Color.SaddleBrown, 4); }//幹の色
+            else if (shadowValue == -5) { p = new Pen(Color.FromArgb(160, 155, 178, 63), 3); }
+            else if (0 <= shadowValue && shadowValue < 1000)
             {
-                int r = (int)(0.091 * obake + 80);
-                int g = (int)(0.139 * obake + 116);
-                int b = (int)(0.065 * obake + 62);
+                int r = (int)(0.091 * shadowValue + 80);
+                int g = (int)(0.139 * shadowValue + 116);
+                int b = (int)(0.065 * shadowValue + 62);
                 p = new Pen(Color.FromArgb(r, g, b), 4); //(線の色指定)
             }
             else { p = new Pen(Color.Cyan, 1); }//水色
@@ -373,13 +373,13 @@ namespace CanopyDesignSimulationVer2
             {
                 float ll = (float)(dist(xf, yf, FileInObj.x[i], FileInObj.y[i]) + 0.01);//すべてに0.01を足す
                 float lstem = (float)(FileInObj.h[i] - 1.2);
-                float use = (float)RTD(Math.Atan((FileInObj.z[i] - zf) / ll));
-                float use2 = (float)RTD(Math.Atan((FileInObj.h[i] + FileInObj.z[i] - zf) / ll));
+                float baseAngle = (float)RTD(Math.Atan((FileInObj.z[i] - zf) / ll));
+                float topAngle = (float)RTD(Math.Atan((FileInObj.h[i] + FileInObj.z[i] - zf) / ll));
                 float HM = (float)((int)(HODR(xf, yf, FileInObj.x[i], FileInObj.y[i]) + 0.5));//(3)
-                if (use < 0) { use = 0; }
-                if (use2 > 0)
+                if (baseAngle < 0) { baseAngle = 0; }
+                if (topAngle > 0)
                 {
-                    Parallel.For((int)(use), (int)(use2), delegate (int va)
+                    Parallel.For((int)(baseAngle), (int)(topAngle), delegate (int va)
                     {
                         float zv = (float)(Math.Tan(DTR((float)va)) * ll + zf);//(1)
                         float rw = (float)(FileInObj.d[i] / 2 * 0.01 * (FileInObj.h[i] + FileInObj.z[i] - zv) / lstem);

@@ -9,7 +9,6 @@ namespace CanopyDesignSimulationVer2
 {
     class Import3DS
     {
-        public bool flg = true;
         Vertex VertexObj;
         SubObject3D SubObject3DObj;
 
@@ -20,22 +19,22 @@ namespace CanopyDesignSimulationVer2
         {
 
         }
-        public void Init(string Node)
+        public void Init(string identificationNumber)
         {
             //処理空間を作る。
             //処理で用いられる空間を作る。
             SubObjectArray = new ArrayList();
             LightIntensity = new ArrayList();
-            ReadFile(Node);
+            ReadFile(identificationNumber);
         }
 
-        public void ReadFile(string selectNode)
+        public void ReadFile(string identificationNumber)
         {
 
-            List<string> filePath = new List<string>(Directory.GetFiles(Application.StartupPath + @"/plan/" + selectNode + @"/ppfd_sys/csv", "*", SearchOption.AllDirectories));
+            List<string> filePath = new List<string>(Directory.GetFiles(Application.StartupPath + @"/plan/" + identificationNumber + @"/ppfd_sys/csv", "*", SearchOption.AllDirectories));
             filePath.Sort();//Windowsと同じく名前順（撮影高さの低い順）に読む
 
-            int obake_min=100000;//100000mに標高設定
+            int minElevation=100000;//100000mに標高設定
             for (int i = 0; i < filePath.Count; i++)
             {
                 
@@ -56,10 +55,10 @@ namespace CanopyDesignSimulationVer2
                 {
                     for (int j = 1; j < data.Count; j++)
                     { 
-                        if (obake_min > int.Parse(data[j][2]))
+                        if (minElevation > int.Parse(data[j][2]))
                         { 
                             //一番低い土中の土地の標高
-                            obake_min = int.Parse(data[j][2]);}
+                            minElevation = int.Parse(data[j][2]);}
                     }                        
                 }
                 sr.Close();//ストリームリーダーの開放
@@ -72,7 +71,7 @@ namespace CanopyDesignSimulationVer2
                     VertexObj = new Vertex();
                     VertexObj.X = double.Parse(data[j][1]);
                     VertexObj.Y = double.Parse(data[j][0]);
-                    VertexObj.Z = double.Parse(data[j][2])- obake_min+1;
+                    VertexObj.Z = double.Parse(data[j][2])- minElevation+1;
                     VertexObj.Z = Math.Round(VertexObj.Z, MidpointRounding.AwayFromZero);//小数点第1位を四捨五入
                     LightIntensity.Add(double.Parse(data[j][3]));
 

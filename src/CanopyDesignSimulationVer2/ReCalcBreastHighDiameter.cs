@@ -36,22 +36,22 @@ namespace CanopyDesignSimulationVer2
             }
         }
 
-        int[] diameter;
+        int[] occupiedMeshCount;
         public double[] Ranking()//林分データの再順序付け
         {
 
 
-            diameter = new int[id.Length];
+            occupiedMeshCount = new int[id.Length];
             Parallel.For(0, id.Length, i => //並列化
             {
-                diameter[i] += this.occupytree.Where(c => c == i + 1).Count();//占有メッシュ数の集計
+                occupiedMeshCount[i] += this.occupytree.Where(c => c == i + 1).Count();//占有メッシュ数の集計
 
             });
 
             Dictionary<int, int> beforesort = new Dictionary<int, int>();
             for (int i = 0; i < id.Length; i++)
             {
-                beforesort.Add(id[i], diameter[i]);//keyにID、valueに占有メッシュ数
+                beforesort.Add(id[i], occupiedMeshCount[i]);//keyにID、valueに占有メッシュ数
             }
             Dictionary<int, int> aftersort = new Dictionary<int, int>();
             var q1 = from x in beforesort orderby x.Value descending select x;//占有メッシュ数の降順にソート
@@ -64,7 +64,7 @@ namespace CanopyDesignSimulationVer2
             {
 
 
-                int[] beforesortid = new int[id.Length]; aftersort.Keys.CopyTo(beforesortid, 0); //ソート後のIDの並び
+                int[] sortedId = new int[id.Length]; aftersort.Keys.CopyTo(sortedId, 0); //ソート後のIDの並び
                 int[] rank = new int[id.Length];
 
                 {
@@ -75,7 +75,7 @@ namespace CanopyDesignSimulationVer2
                         i2 += 1;
                     }
 
-                    Array.Sort(rank, beforesortid);
+                    Array.Sort(rank, sortedId);
 
                 }
 
@@ -89,7 +89,7 @@ namespace CanopyDesignSimulationVer2
                 sortdlist = dlist.OrderByDescending(x => x).ToArray();
                 for (int i = 0; i < id.Length; i++)
                 {
-                    d[beforesortid[i] - 1] = sortdlist[i];
+                    d[sortedId[i] - 1] = sortdlist[i];
                 }
                 return d;
             }

@@ -114,10 +114,10 @@ namespace CanopyDesignSimulationVer2
             }            
         }
 
-        public double Frd(double depth, double pra, double prb, double prc)//樹冠形状によるLAIの計算
+        public double Frd(double depth, double prb, double pra, double prc)//樹冠形状によるLAIの計算
         {
-            double fomula3 = (prb + prc * depth) * Math.Exp(prc * depth);//式１の計算
-            return Math.Pow(0.2, 3) * pra * fomula3 * Math.Pow(depth, prb - 1);
+            double formula3 = (pra + prc * depth) * Math.Exp(prc * depth);//式１の計算
+            return Math.Pow(0.2, 3) * prb * formula3 * Math.Pow(depth, pra - 1);
         }
 
         //方位を求める

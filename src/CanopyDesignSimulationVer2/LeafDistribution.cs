@@ -24,11 +24,11 @@ namespace CanopyDesignSimulationVer2
 
         public double[,] correctionRadius;
 
-        public LeafDistribution(Tree treee,CanopyTopographyEstimation ctestimationn,DataBaseSelecter dbselecterr, SynchronizationContext context, CancellationTokenSource tokenSource_, string Name)
+        public LeafDistribution(Tree tree,CanopyTopographyEstimation ctestimation,DataBaseSelecter dbselecter, SynchronizationContext context, CancellationTokenSource tokenSource_, string Name)
         {
-            this.tree = treee;//林分データ
-            this.ctestimation = ctestimationn;//樹冠形状の再構成データ
-            this.dbselecter = dbselecterr;
+            this.tree = tree;//林分データ
+            this.ctestimation = ctestimation;//樹冠形状の再構成データ
+            this.dbselecter = dbselecter;
 
             this.identificationNumber = tree.identificationNumber;//識別番号
 
@@ -70,11 +70,11 @@ namespace CanopyDesignSimulationVer2
             }        
         }
 
-        public LeafDistribution(Tree treee, CanopyTopographyEstimation ctestimationn,DataBaseSelecter dbselecterr ,int i, SynchronizationContext context, CancellationTokenSource tokenSource_)
+        public LeafDistribution(Tree tree, CanopyTopographyEstimation ctestimation,DataBaseSelecter dbselecter ,int i, SynchronizationContext context, CancellationTokenSource tokenSource_)
         {
-            this.tree = treee;//林分データ
-            this.ctestimation = ctestimationn;//樹冠形状の再構成データ
-            this.dbselecter = dbselecterr;
+            this.tree = tree;//林分データ
+            this.ctestimation = ctestimation;//樹冠形状の再構成データ
+            this.dbselecter = dbselecter;
 
             this.identificationNumber = tree.identificationNumber;//識別番号
 
@@ -84,7 +84,7 @@ namespace CanopyDesignSimulationVer2
 
             FileLoad fileload = new FileLoad();
 
-            List<List<string>> plan = fileload.LoadFilecsv(treee.identificationNumberParent, "plan.csv", 2, 2);//ディレクトリ:planからfilenameの入力
+            List<List<string>> plan = fileload.LoadFilecsv(tree.identificationNumberParent, "plan.csv", 2, 2);//ディレクトリ:planからfilenameの入力
 
             this.GAP_First = 1.0 - double.Parse(plan[0][17]);//識別番号,親識別番号,作業名,施行年,施行月,伐採率（位置）,伐採率（密度）,平均密度の伐採率,平均密度の伐採率,経過年数,現在の年齢,試算年数,試算年数後の年齢,トータルの間伐率,間伐率,伴率（クリアカット）,伐採率（疎開）,伐採率（減光）,MAX補正半径,TLAI,HEM散乱係数,PPFD換算係数,0.2mメッシュのHEMメッシュ番号,0.2mメッシュのPPFDメッシュ番号,xy方向のメッシュ数,LAI（0.2m¥,CSA（0.2m）,PBP（0.2m)
             this.LAI_First = double.Parse(plan[0][20]);//20を掴んでくる

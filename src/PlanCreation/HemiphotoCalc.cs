@@ -155,11 +155,12 @@ namespace CanopyDesignSimulationVer2
                     int j1 = 90 - h - 1;//+90
                     int j2 = (90 - h);//+90
 
-                    g.DrawLine(Colors(shadow2[k, h]),
-                        (float)(2 * j1 * Math.Cos(rad2) + 500 / 2),
-                        (float)(2 * j1 * Math.Sin(rad2) + 500 / 2),
-                        (float)(2 * j2 * Math.Cos(rad2) + 500 / 2),
-                        (float)(2 * j2 * Math.Sin(rad2) + 500 / 2));
+                    using (Pen pen = Colors(shadow2[k, h]))
+                        g.DrawLine(pen,
+                            (float)(2 * j1 * Math.Cos(rad2) + 500 / 2),
+                            (float)(2 * j1 * Math.Sin(rad2) + 500 / 2),
+                            (float)(2 * j2 * Math.Cos(rad2) + 500 / 2),
+                            (float)(2 * j2 * Math.Sin(rad2) + 500 / 2));
                 }
             }
             g.Dispose();//Graphicsオブジェクトを破棄する

@@ -31,6 +31,8 @@ namespace CanopyDesignSimulationVer2
         int icounter;
         ElevTop elevtop;
         int sunAzimuth;
+        //SHADOWPARTの乱数　呼び出しごとに作ると同じシードが続くので一つを使う
+        Random r = new Random();
         public GLICalc(decimal sunazimuth, string viewType, string Name, string selectHeight, ToolStripProgressBar pb, SynchronizationContext context, CancellationTokenSource tokenSource_)
         {
             elevtop = new ElevTop(Name);
@@ -559,7 +561,6 @@ namespace CanopyDesignSimulationVer2
         }
         float SHADOWPART(float v, float h)
         {
-            Random r = new Random();
             int d, m1;
             float b1;
             float c;
